@@ -19,11 +19,9 @@ namespace GALREVAN.NotificationService.Apis.SignalRHubs
 
         public override async Task OnDisconnectedAsync(Exception exception)
         {
-            var userName = this.Context.ConnectionId;
-
             // RemoveUserConnection is passed the connection id, not a user id, while
             // KeepUserConnection takes the user id first and the connection id second.
-            _userConnectionManager.RemoveUserConnection(userName);
+            _userConnectionManager.RemoveUserConnection(this.Context.ConnectionId);
         }
 
         public override async Task OnConnectedAsync()
